@@ -47,24 +47,27 @@ namespace VideoOS.SearchAgents.Shared.Example
             }
 
             Guid bookmarkId = Guid.NewGuid();
-            DateTime begin = new DateTime(2026, 12, 11, 8, 0, 0, DateTimeKind.Utc);
-            Bookmark bookmark = new Bookmark { BookmarkFQID = new FQID(bookmarkId), DeviceFQID = entrance.FQID, Header = "Door forced",
-                TimeBegin = begin, TimeTrigged = begin.AddSeconds(10), TimeEnd = begin.AddMinutes(1) };
-            BookmarkSearchResultData result = new BookmarkSearchResultData(bookmark);
+            BookmarkSearchResultData result = new BookmarkSearchResultData(NewBookmark(bookmarkId, entrance, "Door forced"));
             Console.WriteLine("Bookmark result: {0}, {1:u} to {2:u}, triggered {3:u}, camera {4}",
                 result.Title, result.BeginTime, result.EndTime, result.TriggerTime, result.Item.FQID.ObjectId);
 
-            result.UpdateBookmark(new Bookmark { BookmarkFQID = new FQID(bookmarkId), DeviceFQID = entrance.FQID, Header = "Door forced open",
-                TimeBegin = begin, TimeTrigged = begin.AddSeconds(10), TimeEnd = begin.AddMinutes(1) });
+            result.UpdateBookmark(NewBookmark(bookmarkId, entrance, "Door forced open"));
             Console.WriteLine("Updated title: {0}", result.Title);
             try
             {
-                result.UpdateBookmark(new Bookmark { BookmarkFQID = new FQID(Guid.NewGuid()), DeviceFQID = parking.FQID, Header = "Other" });
+                result.UpdateBookmark(NewBookmark(Guid.NewGuid(), parking, "Other"));
             }
             catch (ArgumentException e)
             {
                 Console.WriteLine("Another bookmark refused: {0}", e.Message);
             }
+        }
+
+        private static Bookmark NewBookmark(Guid id, Item camera, string header)
+        {
+            DateTime begin = new DateTime(2026, 12, 11, 8, 0, 0, DateTimeKind.Utc);
+            return new Bookmark { BookmarkFQID = new FQID(id), DeviceFQID = camera.FQID, Header = header,
+                TimeBegin = begin, TimeTrigged = begin.AddSeconds(10), TimeEnd = begin.AddMinutes(1) };
         }
     }
 }
