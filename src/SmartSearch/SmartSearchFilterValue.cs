@@ -5,9 +5,7 @@ using System.Collections.Specialized;
 using System.Globalization;
 using System.IO;
 using System.Xml;
-using System.Xml.XPath;
 using VideoOS.Platform;
-using VideoOS.Platform.Data;
 using VideoOS.Platform.Search.FilterValues;
 
 namespace VideoOS.SearchAgents.Shared
